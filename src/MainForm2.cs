@@ -85,10 +85,10 @@ public sealed class MainForm2 : Form
         // The handler already runs on the UI thread, so Invoke calls ShowLoading synchronously.
         this.Invoke(new MethodInvoker(ShowLoading));
         ImapClient client = new ImapClient();
-        client.Host = "imap.gmail.com";
+        client.Host = SettingsForm.Setting("ImapHost");
         client.Username = accountTextBox.Text;
         client.Password = passwordTextBox.Text;
-        client.Port = 993;
+        client.Port = int.Parse(SettingsForm.Setting("ImapPort"));
         client.SecurityOptions = SecurityOptions.Auto;
 
         ImapFolderInfoCollection folders;
