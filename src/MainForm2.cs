@@ -80,7 +80,7 @@ public sealed class MainForm2 : Form
     // License public key data (placeholder).
     static byte[] licenseKeyData = new byte[] { 0x00 };
 
-    private void StartBackupButton_Click(object sender, EventArgs e)
+    private async void StartBackupButton_Click(object sender, EventArgs e)
     {
         // The handler already runs on the UI thread, so Invoke calls ShowLoading synchronously.
         this.Invoke(new MethodInvoker(ShowLoading));
@@ -94,19 +94,21 @@ public sealed class MainForm2 : Form
         ImapFolderInfoCollection folders;
         try
         {
-            // Listing folders is the sign-in check. Any exception here, including network errors,
-            // is reported as a wrong account or password.
-            folders = client.ListFolders(true);
+            // Listing folders is the sign-in check; it runs off the UI thread so the window keeps
+            // painting. Any exception here, including network errors, is reported as a wrong account
+            // or password.
+            folders = await System.Threading.Tasks.Task.Run(() => client.ListFolders(true));
         }
         catch (Exception)
         {
+            client.Dispose();
             MessageBox.Show("Incorrect Account or Password");
             this.Invoke(new MethodInvoker(HideLoadingAfterFailure));
             return;
         }
 
-        // The connected client is not disposed here. MainForm receives it together with the folder
-        // list and the demo flag.
+        // MainForm receives the connected client together with the folder list and the demo flag;
+        // both are disposed once the backup window closes.
         MainForm mainForm = new MainForm(client, folders, isDemo);
         this.Invoke(new MethodInvoker(HideLoadingAfterLogin));
 
@@ -114,6 +116,8 @@ public sealed class MainForm2 : Form
 
         // The call blocks until the backup window closes, and this form stays open underneath it.
         mainForm.ShowDialog();
+        mainForm.Dispose();
+        client.Dispose();
     }
     void HomeEmailButton_Click(object sender, EventArgs e)
     {
@@ -518,16 +522,20 @@ public sealed class MainForm2 : Form
     void ShowLoading()
     {
         loadingPictureBox.Visible = true;
+        startBackupButton.Enabled = false;
     }
     void HideLoadingAfterFailure()
     {
         loadingPictureBox.Visible = false;
+        startBackupButton.Enabled = true;
     }
     /// <summary>
-    /// This does the same thing as HideLoadingAfterFailure; both only hide the loading image.
+    /// This does the same thing as HideLoadingAfterFailure; both hide the loading image and enable
+    /// the Start Backup button again.
     /// </summary>
     void HideLoadingAfterLogin()
     {
         loadingPictureBox.Visible = false;
+        startBackupButton.Enabled = true;
     }
 }

@@ -42,7 +42,7 @@ namespace Aspose.Email.Clients.Imap
     {
     }
 
-    public sealed class ImapClient
+    public sealed class ImapClient : System.IDisposable
     {
         readonly MailKit.Net.Imap.ImapClient client = new MailKit.Net.Imap.ImapClient();
         IMailFolder selectedFolder;
@@ -89,6 +89,11 @@ namespace Aspose.Email.Clients.Imap
         public void SaveMessage(int index, string path)
         {
             selectedFolder.GetMessage(index).WriteTo(path);
+        }
+
+        public void Dispose()
+        {
+            client.Dispose();
         }
 
         void Connect()

@@ -14,6 +14,7 @@ using NUnit.Framework;
 public class Tests
 {
     string destination;
+    static bool loadingShownAfterClick;
 
     [SetUp]
     public void UseLocalServer()
@@ -39,6 +40,7 @@ public class Tests
 
     /// <summary>
     /// Signs in on the login window and returns the modal dialog that opened, already closed.
+    /// Notes whether the loading image shows once the click returns, while the sign-in still runs.
     /// </summary>
     static Form SignIn(string account, string password, out MainForm2 login)
     {
@@ -64,6 +66,12 @@ public class Tests
         Field<TextBox>(login, "passwordTextBox").Text = password;
         timer.Start();
         Field<Button>(login, "startBackupButton").PerformClick();
+        loadingShownAfterClick = Field<PictureBox>(login, "loadingPictureBox").Visible;
+        for (int i = 0; opened == null && i < 3000; i++)
+        {
+            Application.DoEvents();
+            System.Threading.Thread.Sleep(10);
+        }
         timer.Stop();
         return opened;
     }
@@ -105,6 +113,7 @@ public class Tests
         MainForm2 login;
         Form opened = SignIn("testuser", "testpass", out login);
         Assert.IsInstanceOf<MainForm>(opened);
+        Assert.IsTrue(loadingShownAfterClick, "the sign-in blocked the window");
         CollectionAssert.AreEquivalent(new[] { "INBOX", "Work" }, Field<CheckedListBox>(opened, "foldersCheckedListBox").Items);
     }
 
@@ -116,6 +125,7 @@ public class Tests
         // Mono's message box keeps its text in this field.
         Assert.AreEqual("Incorrect Account or Password", Field<string>(opened, "msgbox_text"));
         Assert.IsFalse(Field<PictureBox>(login, "loadingPictureBox").Visible);
+        Assert.IsTrue(Field<Button>(login, "startBackupButton").Enabled);
     }
 
     [Test]
